@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using Zalsadex.Platform.Channels.Extensions;
-using Zalsadex.Platform.Logging;
 using Zalsadex.Framework.Interfaces.Enumerations;
 using Zalsadex.Platform.Channels.Entities;
 

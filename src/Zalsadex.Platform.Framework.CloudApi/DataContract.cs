@@ -138,8 +138,8 @@ namespace Zalsadex.Platform.Framework.CloudApi
 
         /// <summary>
         /// Document and Person are public fields, not properties. DataContractSerializer handles
-        /// both the same way, but converting them keeps the member names and Order values only if
-        /// those stay unchanged.
+        /// both the same way, so converting them to properties keeps the wire format as long as the
+        /// member names and Order values stay unchanged.
         /// </summary>
         [DataMember(EmitDefaultValue = true, Order = 2)]
         public Document Document;
